@@ -12,6 +12,7 @@ namespace PluginContracts
         Temperature,
         Power,
         Torque,
+        Force,
         Other
     }
 

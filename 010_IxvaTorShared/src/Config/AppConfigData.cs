@@ -629,7 +629,7 @@ namespace IxvaTor.Shared.Config
 		/// built-in sections are loaded. Sections added with AddCustomConfig are dropped by the
 		/// clear.
 		/// </summary>
-		public void Load(ConfigSectionType[] types = null)
+		public void Load(params ConfigSectionType[] types)
 		{
 			System.Text.Encoding encodng = System.Text.Encoding.UTF8;
 

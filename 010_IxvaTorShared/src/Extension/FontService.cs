@@ -160,7 +160,7 @@ namespace IxvaTor.Shared.Extension
             return (int) Math.Round(basePixels * (deviceDpi / 96f) * LayoutScaleFactor);
         }
 
-        public static void applyUiScale(Control root)
+        public static void applyUiScale(this Control root)
         {
             applyUiScale(root, UiFontMode.Shared);
         }
@@ -175,7 +175,7 @@ namespace IxvaTor.Shared.Extension
         // Safe to call repeatedly - controls whose factor drifted from the
         // root's are rewound first, then the difference to the target factor
         // is applied once.
-        public static void applyUiScale(Control root, UiFontMode fontMode)
+        public static void applyUiScale(this Control root, UiFontMode fontMode)
         {
             if (root == null)
             {
@@ -303,7 +303,7 @@ namespace IxvaTor.Shared.Extension
             }
         }
 
-        public static void applyFontToAllControls(Control parent)
+        public static void applyFontToAllControls(this Control parent)
         {
             // A control with any Tag keeps its own font. Bold or regular is decided from the
             // control's current font.

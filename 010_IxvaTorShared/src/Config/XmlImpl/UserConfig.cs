@@ -61,6 +61,12 @@ namespace IxvaTor.Shared.Config.XmlImpl
             for (int i = 0; i < config.SectionGroups.Count; ++i)
             {
                 var sectionGroup = config.SectionGroups[i];
+                // User settings live in user settings groups; the sections of other groups (such
+                // as system.net under Mono) may fail to load.
+                if (!(sectionGroup is UserSettingsGroup))
+                {
+                    continue;
+                }
                 int sectionCount = sectionGroup.Sections.Count;
 
                 for (int j = 0; j < sectionCount; ++j)

@@ -39,7 +39,7 @@ namespace IxvaTor.Shared.IO.Serialization.Json
 
         public static string Serialize(object value, JsonSerializerSettings settings) => JsonConvert.SerializeObject(value, Formatting.Indented, settings);
 
-        public static string Serialize(object value, System.Globalization.CultureInfo culture, DefaultContractResolver resolver)
+        public static string Serialize(object value, System.Globalization.CultureInfo culture, DefaultContractResolver resolver = null)
         {
             var settings = new JsonSerializerSettings
             {

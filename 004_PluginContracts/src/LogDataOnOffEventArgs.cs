@@ -1,0 +1,9 @@
+using System;
+
+namespace SequencerPluginContracts
+{
+    public class LogDataOnOffEventArgs : EventArgs
+    {
+        public LoggingCommand loggingCommand;
+    }
+}

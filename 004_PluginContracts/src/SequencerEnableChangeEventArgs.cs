@@ -1,0 +1,9 @@
+using System;
+
+namespace SequencerPluginContracts
+{
+    public class SequencerEnableChangeEventArgs : EventArgs
+    {
+        public bool sequencerEnabled;
+    }
+}

@@ -1,0 +1,9 @@
+namespace IxvaTor.Shared.Config.Data.Types
+{
+    public enum ConfigSectionType
+    {
+        Persistent,
+        Common,
+        Sessions
+    }
+}

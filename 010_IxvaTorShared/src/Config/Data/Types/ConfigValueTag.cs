@@ -1,0 +1,8 @@
+namespace IxvaTor.Shared.Config.Data.Types
+{
+    public enum ConfigValueTag
+    {
+        Unspecified,
+        EngineSettings
+    }
+}

@@ -1,0 +1,8 @@
+namespace IxvaTor.Shared.Message
+{
+    public enum UiFontMode
+    {
+        Shared,
+        Proportional
+    }
+}
