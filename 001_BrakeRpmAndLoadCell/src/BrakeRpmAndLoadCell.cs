@@ -542,7 +542,7 @@ namespace BrakeRpmAndLoadCell
                 engineTorque.unit = torque.unitString();
                 engineTorque.sampleDelay = Constants.inertiaDelay;
                 engineTorque.graphPane = 1;
-                engineTorque.unitType = UnitType.TorqueType;
+                engineTorque.unitType = UnitType.Torque;
                 engineTorque.isY2Axis = false;
                 engineTorque.showGaugeInRunWindow = false;
                 engineTorque.applyNoiseFiltering = true;
@@ -570,7 +570,7 @@ namespace BrakeRpmAndLoadCell
                 wheelTorque.name = "Wheel Torque";
                 wheelTorque.unit = torque.unitString();
                 wheelTorque.sampleDelay = Constants.inertiaDelay;
-                wheelTorque.unitType = UnitType.TorqueType;
+                wheelTorque.unitType = UnitType.Torque;
                 wheelTorque.graphPane = 1;
                 wheelTorque.isY2Axis = false;
                 wheelTorque.showGaugeInRunWindow = false;
