@@ -316,9 +316,9 @@ namespace ManualBrake
                 }
                 
             }
-            // Reached when rpm is at or above every row, so this result is not used by
-            // GetBrakeFromTable.
-            return new Tuple<double, double>(0.0, 0.0);
+            // Reached when rpm is at or above every row: the last row is the lower bound, whose
+            // brake GetBrakeFromTable holds.
+            return new Tuple<double, double>(lowerBoundRPM, lowerBoundBrake);
         }
 
         /// <summary>
