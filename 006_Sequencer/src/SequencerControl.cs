@@ -143,7 +143,9 @@ namespace Sequencer
         }
 
         /// <summary>
-        /// Only UnauthorizedAccessException maps to false. Any other exception reaches the caller.
+        /// Only UnauthorizedAccessException maps to false. Where access control lists are not
+        /// supported (Mono), the save itself reports a folder that cannot be written. Any other
+        /// exception reaches the caller.
         /// </summary>
         private bool HasWriteAccessToFolder(string folderPath)
         {
@@ -157,6 +159,10 @@ namespace Sequencer
             catch (UnauthorizedAccessException)
             {
                 return false;
+            }
+            catch (PlatformNotSupportedException)
+            {
+                return true;
             }
         }
 
@@ -461,7 +467,8 @@ namespace Sequencer
             // 
             this.channelGridView.AllowDrop = true;
             this.channelGridView.AllowUserToOrderColumns = true;
-            this.channelGridView.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.AllCells;
+            // Sized by the headers: under Mono, sizing a bound grid by all cells throws when its handle is created.
+            this.channelGridView.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.ColumnHeader;
             this.channelGridView.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             resources.ApplyResources(this.channelGridView, "channelGridView");
             this.channelGridView.Name = "channelGridView";

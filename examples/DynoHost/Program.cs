@@ -33,6 +33,7 @@ namespace DynoHost
 
             Application.EnableVisualStyles();
             Application.Run(new HostForm(baseDir, samplePath));
+            AppConfig.SaveAll();
         }
     }
 }

@@ -80,7 +80,8 @@ namespace Sequencer
             // 
             this.channelGridView.AllowDrop = true;
             this.channelGridView.AllowUserToOrderColumns = true;
-            this.channelGridView.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.AllCells;
+            // Sized by the headers: under Mono, sizing by all cells throws when a column is added beside the new row.
+            this.channelGridView.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.ColumnHeader;
             this.channelGridView.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             resources.ApplyResources(this.channelGridView, "channelGridView");
             this.channelGridView.Name = "channelGridView";
