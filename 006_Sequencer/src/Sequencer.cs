@@ -34,6 +34,7 @@ namespace Sequencer
         /// Seconds since Start, summed from the samples' time stamps.
         /// </summary>
         private double runTime = 0;
+        private const string timeColumn = "Time (s)";
         private bool recording = false;
 
         public Sequencer()
@@ -173,17 +174,22 @@ namespace Sequencer
         private bool runStep()
         {
             DataTable table = control.dTable;
-            if (table.Rows.Count == 0 || runTime > value(table.Rows[table.Rows.Count - 1], "Time (s)"))
+            if (table.Rows.Count == 0)
+            {
+                return false;
+            }
+            double lastTime = value(table.Rows[table.Rows.Count - 1], timeColumn);
+            if (runTime > lastTime)
             {
                 return false;
             }
             OnePlugInDataConnection remaining;
             if (PluginCollection.Instances.TryGetValue("Seq Time Remaining", out remaining))
             {
-                remaining.y = (float)(value(table.Rows[table.Rows.Count - 1], "Time (s)") - runTime);
+                remaining.y = (float)(lastTime - runTime);
             }
             int reached = -1;
-            while (reached + 1 < table.Rows.Count && value(table.Rows[reached + 1], "Time (s)") <= runTime)
+            while (reached + 1 < table.Rows.Count && value(table.Rows[reached + 1], timeColumn) <= runTime)
             {
                 reached++;
             }
@@ -193,8 +199,8 @@ namespace Sequencer
             }
             DataRow row = table.Rows[reached];
             DataRow next = reached + 1 < table.Rows.Count ? table.Rows[reached + 1] : row;
-            double stepLength = value(next, "Time (s)") - value(row, "Time (s)");
-            double fraction = AppConfig.Main.Common.SequencerInterpolatePoints && stepLength > 0 ? (runTime - value(row, "Time (s)")) / stepLength : 0;
+            double stepLength = value(next, timeColumn) - value(row, timeColumn);
+            double fraction = AppConfig.Main.Common.SequencerInterpolatePoints && stepLength > 0 ? (runTime - value(row, timeColumn)) / stepLength : 0;
             foreach (DataColumn column in table.Columns)
             {
                 if (column.ColumnName == "Record data")
@@ -206,7 +212,7 @@ namespace Sequencer
                         logData(record ? LoggingCommand.StartLogging : LoggingCommand.StopLoggingOnDataSaveOn);
                     }
                 }
-                else if (column.ColumnName != "Time (s)")
+                else if (column.ColumnName != timeColumn)
                 {
                     double stepValue = value(row, column.ColumnName) + fraction * (value(next, column.ColumnName) - value(row, column.ColumnName));
                     OnePlugInDataConnection channel;
