@@ -68,11 +68,13 @@ namespace Tests
             step(5);
             assertStep(2000, 50, 10);
             Assert.Equal(new[] { LoggingCommand.StartLogging }, commands.ToArray());
-            step(10);
-            assertStep(3000, 90, 0);
-            step(5);
+            // 0.1 s time stamps sum to just past 20 s; the last row is applied and the run ends.
+            for (int i = 0; i < 100; i++)
+            {
+                step(0.1);
+            }
+            assertStep(0, 90, 0);
             Assert.Equal("Done", status.Text);
-            Assert.Equal(0, DynoDataConnection.TargetRPM);
             Assert.Equal(new[] { LoggingCommand.StartLogging, LoggingCommand.StopLoggingOnDataSaveOn, LoggingCommand.StopLoggingOnDataSaveOn }, commands.ToArray());
 
             restart.PerformClick();
@@ -124,6 +126,37 @@ namespace Tests
             Assert.Equal(new object[] { 5d, 0d, 20d, true }, rows[1].ItemArray);
             Assert.Equal(new object[] { 8d, 3000d, DBNull.Value, DBNull.Value }, rows[2].ItemArray);
             File.Delete(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "UnaVisionPlugins", "Sequencer.seq"));
+        }
+
+        [Fact]
+        public void LoadAndClearTableWorkWithTheGridShown()
+        {
+            var tabs = new TabControl();
+            tabs.TabPages.Add(plugin.sequencerTabPage);
+            var form = new Form();
+            form.Controls.Add(tabs);
+            form.Show();
+            var fields = BindingFlags.NonPublic | BindingFlags.Instance;
+            var grid = (DataGridView)typeof(Sequencer.SequencerControl).GetField("channelGridView", fields).GetValue(plugin.control);
+            var path = Path.Combine(TestEnvironment.WorkPath, "two-steps.seq");
+            File.WriteAllText(path, "0;1000;10;True\n5;2000;20;False\n");
+            var load = typeof(Sequencer.SequencerControl).GetMethod("LoadCSV", fields);
+            // A failing load or clear shows a message box; closing it lets the asserts report it.
+            using (var closeMessages = new Timer { Interval = 500 })
+            {
+                closeMessages.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f != form).ToList().ForEach(f => f.Close());
+                closeMessages.Start();
+                load.Invoke(plugin.control, new object[] { path });
+                Assert.Equal(2, plugin.control.dTable.Rows.Count);
+                typeof(Sequencer.SequencerControl).GetMethod("clearTableButton_Click", fields).Invoke(plugin.control, new object[] { null, EventArgs.Empty });
+                Assert.Equal(1, grid.Rows.Count);
+                load.Invoke(plugin.control, new object[] { path });
+                Assert.Equal(3, grid.Rows.Count);
+                Assert.Equal(2000d, grid.Rows[1].Cells["Target RPM"].Value);
+                Assert.IsType<DataGridViewCheckBoxColumn>(grid.Columns["Record data"]);
+                Assert.All(grid.Columns.Cast<DataGridViewColumn>(), c => Assert.Equal(DataGridViewColumnSortMode.NotSortable, c.SortMode));
+                form.Close();
+            }
         }
 
         /// <summary>

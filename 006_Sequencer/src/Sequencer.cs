@@ -168,8 +168,8 @@ namespace Sequencer
         /// <summary>
         /// Applies the last row whose time has been reached; with interpolation the numeric
         /// columns follow the straight line to the next row. For example rows at 0 s and 10 s with
-        /// Target RPM 1000 and 2000 give 1500 at 5 s. Returns false once the time is past the last
-        /// row.
+        /// Target RPM 1000 and 2000 give 1500 at 5 s. Returns false once the last row, reached or
+        /// passed, has been applied.
         /// </summary>
         private bool runStep()
         {
@@ -179,14 +179,10 @@ namespace Sequencer
                 return false;
             }
             double lastTime = value(table.Rows[table.Rows.Count - 1], timeColumn);
-            if (runTime > lastTime)
-            {
-                return false;
-            }
             OnePlugInDataConnection remaining;
             if (PluginCollection.Instances.TryGetValue("Seq Time Remaining", out remaining))
             {
-                remaining.y = (float)(lastTime - runTime);
+                remaining.y = (float)Math.Max(0, lastTime - runTime);
             }
             int reached = -1;
             while (reached + 1 < table.Rows.Count && value(table.Rows[reached + 1], timeColumn) <= runTime)
@@ -226,7 +222,7 @@ namespace Sequencer
                     }
                 }
             }
-            return true;
+            return runTime < lastTime;
         }
 
         /// <summary>

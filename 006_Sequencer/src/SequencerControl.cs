@@ -206,9 +206,9 @@ namespace Sequencer
             try
             {
                 StreamReader rdr = new StreamReader(File.OpenRead(filename));
-                // The binding is detached while rows are rebuilt and reattached after the last
-                // line is read.
-                sBind.DataSource = null;
+                // The grid is detached from the binding while rows are rebuilt and reattached
+                // after the last line is read.
+                this.channelGridView.DataSource = null;
 
                 char seperator = ';';
                 // Loading replaces the existing steps rather than appending to them.
@@ -251,7 +251,7 @@ namespace Sequencer
                     }
                 }
                 rdr.Close();
-                sBind.DataSource = dTable;
+                this.channelGridView.DataSource = sBind;
                 // Rebinding can regenerate the grid columns, so the sort mode is set again.
                 foreach (DataGridViewColumn col in this.channelGridView.Columns)
                 {
@@ -292,10 +292,15 @@ namespace Sequencer
 
         private void clearTableButton_Click(object sender, EventArgs e)
         {
-            // The binding is detached while clearing and then rebound.
-            sBind.DataSource = null;
+            // The grid is detached from the binding while clearing and then rebound, which
+            // regenerates its columns, so the sort mode is set again.
+            this.channelGridView.DataSource = null;
             dTable.Rows.Clear();
-            sBind.DataSource = dTable;
+            this.channelGridView.DataSource = sBind;
+            foreach (DataGridViewColumn col in this.channelGridView.Columns)
+            {
+                col.SortMode = DataGridViewColumnSortMode.NotSortable;
+            }
             this.channelGridView.Refresh();
         }
 

@@ -222,9 +222,9 @@ namespace Sequencer
                 while (!dataLogReader.EndOfStream && rows++ < 10)
                 {
                     string[] vals = dataLogReader.ReadLine().Split(Delim);
-                    // After the clear, Rows[0] is the grid's new-row placeholder. Cloning it gives
-                    // a row whose cells match the current column types.
-                    DataGridViewRow row = (DataGridViewRow)channelGridView.Rows[0].Clone(); 
+                    // Cloning the grid's new-row placeholder gives an empty row whose cells match
+                    // the current column types.
+                    DataGridViewRow row = (DataGridViewRow)channelGridView.Rows[channelGridView.NewRowIndex].Clone(); 
 
                     // Stops at whichever runs out first, so a short line leaves its trailing cells
                     // empty.
