@@ -73,8 +73,18 @@ namespace DynoHost
                 sequencerTabs.TabPages.Add(sequencer.sequencerTabPage);
                 sequencer.initSequencerConnection(startStopButton, restartButton, statusLabel);
                 sequencer.onLogDataChange += onLogDataChange;
-                sequencer.onStatusChange += (s, e) => statusLabel.Text = ((ISequencerIOProvider)s).sequencerName + (e.sequencerEnabled ? " enabled" : " disabled");
+                sequencer.onStatusChange += (s, e) =>
+                {
+                    // One sequencer is in control at a time: enabling one disables the others.
+                    foreach (var other in sequencerPlugins.Where(p => e.sequencerEnabled && p != s))
+                    {
+                        other.sequencerEnabled = false;
+                    }
+                    statusLabel.Text = ((ISequencerIOProvider)s).sequencerName + (e.sequencerEnabled ? " enabled" : " disabled");
+                };
             }
+            // Restart abandons the run: logging stops and nothing is saved.
+            restartButton.Click += (s, e) => onLogDataChange(this, new LogDataOnOffEventArgs { loggingCommand = LoggingCommand.StopLoggingOnDataSaveOff });
 
             if (File.Exists(samplePath))
             {
