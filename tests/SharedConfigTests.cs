@@ -64,10 +64,11 @@ namespace Tests
         {
             AppConfig.Main.Common.Kd = 0.5;
             AppConfig.Main.Common.UnitSelection = "Metric";
-            var path = writeFile("import.json", "{ \"Settings\": { \"kd\": 3.5, \"UnitSelection\": \"Imperial\" } }");
+            var path = writeFile("import.json", "{ \"Settings\": { \"kd\": 3.5, \"Ki\": 1.5, \"ki\": 2.5, \"UnitSelection\": \"Imperial\" } }");
 
             Assert.True(AppConfig.LoadCustomConfig(path, ConfigDataType.Json, new[] { ConfigValueTag.EngineSettings }));
             Assert.Equal(3.5, AppConfig.Main.Common.Kd);
+            Assert.Equal(2.5, AppConfig.Main.Common.Ki);
             Assert.Equal("Metric", AppConfig.Main.Common.UnitSelection);
 
             Assert.True(AppConfig.LoadCustomConfig(path, ConfigDataType.Json));
@@ -91,11 +92,15 @@ namespace Tests
                 "</sectionGroup></configSections><userSettings><Dyno.Properties.Settings>" +
                 "<setting name=\"AmbientTemperature\" serializeAs=\"String\"><value>31.5</value></setting>" +
                 "<setting name=\"AutoLogOn\" serializeAs=\"String\"><value>True</value></setting>" +
+                "<setting name=\"customColors\" serializeAs=\"Xml\"><value><ArrayOfInt><int>1</int><int>2</int></ArrayOfInt></value></setting>" +
+                "<setting name=\"maxDutyX\" serializeAs=\"Xml\"><value><ArrayOfDouble><double>80.5</double><double>70</double></ArrayOfDouble></value></setting>" +
                 "</Dyno.Properties.Settings></userSettings></configuration>");
 
             Assert.True(AppConfig.LoadCustomConfig(path, ConfigDataType.Xml));
             Assert.Equal(31.5, AppConfig.Main.Common.AmbientTemperature);
             Assert.True(AppConfig.Main.Common.AutoLogOn);
+            Assert.Equal(new[] { 1, 2 }, AppConfig.Main.Common.CustomColors);
+            Assert.Equal(new[] { 80.5, 70 }, AppConfig.Main.Common.MaxDutyX);
         }
 
         [Fact]

@@ -8,13 +8,17 @@ namespace IxvaTor.Shared.Config.Data.Reader
     /// </summary>
     public abstract class ConfigReader : IConfigReader
     {
-        private readonly Dictionary<string, object> mValues;
+        private readonly Dictionary<string, object> mValues = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
         private readonly Dictionary<string, object> mDefaults = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
 
         protected ConfigReader(string section, IDictionary<string, object> values)
         {
             Section = section;
-            mValues = new Dictionary<string, object>(values ?? new Dictionary<string, object>(), StringComparer.OrdinalIgnoreCase);
+            // One by one, so that of two keys that differ only in case the later one stands.
+            foreach (var pair in values ?? new Dictionary<string, object>())
+            {
+                mValues[pair.Key] = pair.Value;
+            }
         }
 
         public string Section { get; }

@@ -136,7 +136,8 @@ namespace IxvaTor.Shared.Config.Data.Types
 
             if (value is string text)
             {
-                return text.FromJson<T[]>(false);
+                // A legacy XML user.config holds an array as <ArrayOfInt>, <ArrayOfDouble> and so on.
+                return text.FromJson<T[]>(false) ?? XmlSerialization.Deserialize<T[]>(text);
             }
 
             if (value is IEnumerable items)
