@@ -27,6 +27,7 @@ namespace Tests
             Assert.Null(Channel(plugin, "Valve"));
             Assert.Null(Channel(plugin, "Hidden"));
             Assert.Equal("Internal data logging", Channel(plugin, "Lambda").pluginName);
+            Assert.Equal((PluginContracts.UnitType.Force, PluginContracts.UnitType.Torque), (Channel(plugin, "LoadCell1 Torque").unitType, Channel(plugin, "Wheel Torque").unitType));
 
             LoadSetup(Setup.Replace("BRAKES", "0"));
             plugin.initDynoDataConnection();

@@ -787,7 +787,7 @@ namespace BrakeRpmAndLoadCell
                 loadCell1Torque.graphPane = 1;
                 loadCell1Torque.isY2Axis = true;
                 loadCell1Torque.applyNoiseFiltering = true;
-                wheelTorque.unitType = UnitType.Force;
+                loadCell1Torque.unitType = UnitType.Force;
                 loadCell1Torque.showGaugeInRunWindow = true;
                 loadCell1Torque.updatedDuringRawDataImport = true;
                 data.Add(loadCell1Torque);
