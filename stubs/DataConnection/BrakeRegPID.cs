@@ -40,7 +40,13 @@ namespace DataConnection
             var derivative = timeStep > 0 ? (error - previousError) / timeStep : 0;
             previousError = error;
             var common = AppConfig.Main.Common;
-            brake = Math.Max(0, Math.Min(100, brake + common.Kp * error * timeStep + common.Ki * integral * timeStep + common.Kd * derivative * timeStep));
+            // The error and the terms go where the data logging plug-in reads them.
+            DynoDataConnection.RPMError = error;
+            DynoDataConnection.KpTimesError = common.Kp * error;
+            DynoDataConnection.KiTimesIntegratedError = common.Ki * integral;
+            DynoDataConnection.KdTimesDErrorDt = common.Kd * derivative;
+            DynoDataConnection.rawPID = brake + (DynoDataConnection.KpTimesError + DynoDataConnection.KiTimesIntegratedError + DynoDataConnection.KdTimesDErrorDt) * timeStep;
+            brake = Math.Max(0, Math.Min(100, DynoDataConnection.rawPID));
             return brake;
         }
     }
