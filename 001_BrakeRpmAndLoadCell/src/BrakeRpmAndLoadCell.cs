@@ -671,17 +671,6 @@ namespace BrakeRpmAndLoadCell
                 if (!data.Exists(x => x.name == "Target Speed"))
                 {
                     targetSpeed.name = "Target Speed";
-                    // This unit is fixed when the channel is first added. Switching units later
-                    // does not relabel it, unlike the simulated speed channel, which
-                    // AddSimulatedChannel updates on every rebuild.
-                    if (AppConfig.Main.Common.UnitSelection == "Metric")
-                    {
-                        targetSpeed.unit = "kph";
-                    }
-                    else
-                    {
-                        targetSpeed.unit = "mph";
-                    }
                     targetSpeed.graphPane = 2;
                     targetSpeed.isY2Axis = true;
                     targetSpeed.applyNoiseFiltering = false;
@@ -690,6 +679,16 @@ namespace BrakeRpmAndLoadCell
                     data.Add(targetSpeed);
                 }
                 validChannelNames.Add(targetSpeed.name);
+                // The unit follows the unit selection on every rebuild, as the value does, like
+                // the simulated speed channel's, which AddSimulatedChannel updates.
+                if (AppConfig.Main.Common.UnitSelection == "Metric")
+                {
+                    targetSpeed.unit = "kph";
+                }
+                else
+                {
+                    targetSpeed.unit = "mph";
+                }
 
                 if (!data.Exists(x => x.name == "Target Torque"))
                 {
