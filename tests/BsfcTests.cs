@@ -14,11 +14,11 @@ namespace Tests
             PluginCollection.AddPlugin(new OnePlugInDataConnection { name = name, y = y });
         }
 
-        private static BSFC.BSFC start(string calcOp, string massUnit, string bsfcUnit)
+        private static BSFC.BSFC start(string calcOp, string massUnit, string bsfcUnit, string flowUnit = "liter_h")
         {
             TestEnvironment.Init();
             AppConfig.Main.Common.BsfcEnabled = true;
-            AppConfig.Main.Common.BsfcChannel = "{ \"name\": \"BSFC\", \"unit\": \"" + bsfcUnit + "\", \"calcOp\": \"" + calcOp + "\", \"chA\": \"Fuel A\", \"chB\": \"Fuel B\", \"flowUnit\": \"liter_h\", \"sg\": 0.75 }";
+            AppConfig.Main.Common.BsfcChannel = "{ \"name\": \"BSFC\", \"unit\": \"" + bsfcUnit + "\", \"calcOp\": \"" + calcOp + "\", \"chA\": \"Fuel A\", \"chB\": \"Fuel B\", \"flowUnit\": \"" + flowUnit + "\", \"sg\": 0.75 }";
             AppConfig.Main.Common.MassFlowChannel = "{ \"name\": \"Fuel Mass Flow\", \"unit\": \"" + massUnit + "\" }";
             channel("Fuel A", 10);
             channel("Fuel B", 4);
@@ -46,6 +46,15 @@ namespace Tests
             Sample();
             Assert.Equal(2.203f * 0.75f * litersPerHour, Channel(plugin, "Fuel Mass Flow").y, 3);
             Assert.Equal(2.203f * 0.75f * litersPerHour / 20 * 608.277f, Channel(plugin, "BSFC").y, 1);
+        }
+
+        [Fact]
+        public void FlowAlreadyInPoundsPerHourIsTakenAsTheMassFlow()
+        {
+            var plugin = start("ChA", "lb_h", "lb_bhp_h", "lb_h");
+            Sample();
+            Assert.Equal(10f, Channel(plugin, "Fuel Mass Flow").y);
+            Assert.Equal(0.5f, Channel(plugin, "BSFC").y);
         }
 
         [Fact]

@@ -107,13 +107,13 @@ namespace BSFC
                     PluginCollection.Instances.ContainsKey(bsfcConfig.channelConfig.chB))
                     denominator = PluginCollection.Instances[bsfcConfig.channelConfig.chA].y - PluginCollection.Instances[bsfcConfig.channelConfig.chB].y;
 
-                // Converts volumetric flow to lb/h using 8.34 per gallon or 2.203 per liter,
-                // scaled by specific gravity; per-minute units are multiplied by 60. For example,
-                // 10 liter_h at sg 0.75 gives 2.203 * 0.75 * 10 = 16.52 lb/h. An unmatched flow
-                // unit leaves 0.
+                // A flow in lb/h is already a mass flow. Volumetric flow is converted to lb/h
+                // using 8.34 per gallon or 2.203 per liter, scaled by specific gravity; per-minute
+                // units are multiplied by 60. For example, 10 liter_h at sg 0.75 gives
+                // 2.203 * 0.75 * 10 = 16.52 lb/h. An unmatched flow unit leaves 0.
                 float poundsPerHour = 0;
                 if (bsfcConfig.channelConfig.flowUnit == BSFCConfig.FlowUnit.lb_h)
-                    poundsPerHour = 8.34f * bsfcConfig.channelConfig.sg * denominator;
+                    poundsPerHour = denominator;
                 else if (bsfcConfig.channelConfig.flowUnit == BSFCConfig.FlowUnit.Gal_m)
                     poundsPerHour = 8.34f * bsfcConfig.channelConfig.sg * denominator * 60;
                 else if (bsfcConfig.channelConfig.flowUnit == BSFCConfig.FlowUnit.liter_h)
