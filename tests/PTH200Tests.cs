@@ -43,12 +43,12 @@ namespace Tests
         /// Each tick reads the tool run started by the tick before, so a new reading shows on the
         /// second tick.
         /// </summary>
-        private void ticks()
+        private void ticks(PTH200.PTH200 target = null)
         {
             var tick = typeof(PTH200.PTH200).GetMethod("Timer_Tick", BindingFlags.NonPublic | BindingFlags.Instance);
-            tick.Invoke(plugin, new object[] { null, EventArgs.Empty });
+            tick.Invoke(target ?? plugin, new object[] { null, EventArgs.Empty });
             System.Threading.Thread.Sleep(300);
-            tick.Invoke(plugin, new object[] { null, EventArgs.Empty });
+            tick.Invoke(target ?? plugin, new object[] { null, EventArgs.Empty });
         }
 
         [Fact]
@@ -69,6 +69,16 @@ namespace Tests
             Assert.Equal("72.5 F", dialog.temperatureLabel.Text);
             AppConfig.Main.Common.UnitSelection = "Metric";
             AppConfig.Main.Common.UsePluginEnvData = false;
+        }
+
+        [Fact]
+        public void ToolUnderItsNewerNameIsFoundAndRead()
+        {
+            File.Move(Path.Combine(toolFolder, "usbtenkiget.exe"), Path.Combine(toolFolder, "dracal-usb-get.exe"));
+            var newer = Start(new PTH200.PTH200());
+            Assert.True(((System.Windows.Forms.Timer)typeof(PTH200.PTH200).GetField("timer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(newer)).Enabled);
+            ticks(newer);
+            Assert.Equal(41f, Channel(newer, "PTH200 Humidity").y);
         }
 
         [Theory]

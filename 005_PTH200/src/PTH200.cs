@@ -55,7 +55,7 @@ namespace PTH200
             pth200Config.pressureLabel.Text = "Not connected";
             pth200Config.humidityLabel.Text = "Not connected";
             temperature.name = "PHT200 Temp";
-            // The unit is fixed here, while Timer_Tick checks UnitSelection on every tick.
+            // Timer_Tick sets the units again on every reading, so they follow a changed setting.
             if (AppConfig.Main.Common.UnitSelection == "Metric")
             {
                 temperature.unit = "C";
@@ -100,16 +100,16 @@ namespace PTH200
             
 
             usbtenki.StartInfo.FileName = global::PTH200.Properties.Settings.Default.pth200InstallFolder + "\\usbtenkiget.exe";
-            // If the file is missing, the timer is never started here, so the folder search in
-            // Timer_Tick does not run.
+            // If the file is missing, the tool is not started here; the timer still runs, so the
+            // folder search in Timer_Tick finds and starts it.
             if (File.Exists(usbtenki.StartInfo.FileName))
             {
                 usbtenki.Start();
                 // Standard error is drained in the background so that a full error pipe cannot
                 // stall the tool.
                 usbtenki.BeginErrorReadLine();
-                timer.Start();
             }
+            timer.Start();
         }
         private String ProgramFilesx86()
         {
@@ -179,6 +179,7 @@ namespace PTH200
                         {
 
                             pth200Config.temperatureLabel.Text = array[1].ToString("0.0") + " C";
+                            temperature.unit = "C";
 
                             temperature.y = array[1];
                         }
@@ -187,6 +188,7 @@ namespace PTH200
                             // For example, 20 C * 1.8 + 32 = 68 F.
                             float tempInFahrenheit = array[1] * 1.8f + 32;
                             pth200Config.temperatureLabel.Text = tempInFahrenheit.ToString("0.0") + " F";
+                            temperature.unit = "F";
                             temperature.y = tempInFahrenheit;
 
                         }
@@ -200,6 +202,7 @@ namespace PTH200
 
                         pth200Config.pressureLabel.Text = baroPressure.value.ToString("0.0") + " " + baroPressure.unitString();
                         this.pressure.y = (float)baroPressure.value;
+                        this.pressure.unit = AppConfig.Main.Common.BaroPressureUnit;
 
 
 
