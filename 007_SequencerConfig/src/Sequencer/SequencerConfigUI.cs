@@ -25,8 +25,7 @@ namespace Sequencer
         }
 
         /// <summary>
-        /// Index of the column under the last right-click. It is -1 until then, and also when the
-        /// click hit no column.
+        /// Index of the column under the last right-click on a column. It is -1 until then.
         /// </summary>
         int columnPosition = -1;
 
@@ -155,7 +154,8 @@ namespace Sequencer
         private void channelGridView_MouseDown(object sender, MouseEventArgs e)
         {
             DataGridView.HitTestInfo info = channelGridView.HitTest(e.X, e.Y);
-            if (e.Button == MouseButtons.Right)
+            // The menu opens only over a column, so the insert and delete actions always have one.
+            if (e.Button == MouseButtons.Right && info.ColumnIndex >= 0)
             {
                 // The insert and delete menu actions read this value later, so it must be set
                 // before the menu opens.
@@ -175,7 +175,8 @@ namespace Sequencer
             || channelGridView.Columns[columnPosition].HeaderText == SequencerConfig.Strings.sequencerTargetRpmChannel
             || channelGridView.Columns[columnPosition].HeaderText == SequencerConfig.Strings.sequencerThrottleChannel)
             {
-                MessageBox.Show("");
+                MessageBox.Show(channelGridView.Columns[columnPosition].HeaderText + " is a required column and cannot be deleted");
+                return;
             }
             // Removes the column recorded by the last right-click.
             channelGridView.Columns.RemoveAt(columnPosition);
@@ -203,7 +204,7 @@ namespace Sequencer
             }
 
             //file is CSV so use a text reader
-            StreamReader dataLogReader;
+            StreamReader dataLogReader = null;
 
             //open the file and prepare the reader
             try
@@ -262,6 +263,10 @@ namespace Sequencer
             catch
             {
                 //error ocurred
+            }
+            finally
+            {
+                dataLogReader?.Close();
             }
         }
 

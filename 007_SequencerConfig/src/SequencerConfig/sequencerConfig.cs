@@ -66,6 +66,7 @@ namespace SequencerConfig
 	    	sequencerConfigUI = new Sequencer.SequencerConfigUI();
             
             sequencerConfigUI.ShowDialog();
+            sequencerConfigUI.Dispose();
         	updateDynoDataConnection();
 
 
@@ -95,6 +96,7 @@ namespace SequencerConfig
 				{
 					OnePlugInDataConnection newChannel = new OnePlugInDataConnection();
 					newChannel.name = channels[i];
+					newChannel.pluginName = name;
 					newChannel.applyNoiseFiltering = true;
 					newChannel.graphPane = 3;
 					newChannel.showGaugeInRunWindow = true;
