@@ -198,6 +198,21 @@ namespace Tests
             answerAddChannel(null, false);
             click(dialog, "addColumnButton_Click");
             Assert.Equal("Boost", AppConfig.Main.Common.OverrideGearRatioChannel);
+
+            // A required column cannot be deleted, and a right-click outside the columns opens no menu.
+            var fields = BindingFlags.NonPublic | BindingFlags.Instance;
+            var grid = (DataGridView)typeof(Sequencer.SequencerConfigUI).GetField("channelGridView", fields).GetValue(dialog);
+            typeof(Sequencer.SequencerConfigUI).GetField("columnPosition", fields).SetValue(dialog, 0);
+            using (var closeMessages = new Timer { Interval = 300 })
+            {
+                closeMessages.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f != dialog).ToList().ForEach(f => f.Close());
+                closeMessages.Start();
+                click(dialog, "deleteChannelToolStripMenuItem_Click");
+            }
+            Assert.Equal(5, grid.Columns.Count);
+            dialog.Show();
+            typeof(Sequencer.SequencerConfigUI).GetMethod("channelGridView_MouseDown", fields).Invoke(dialog, new object[] { null, new MouseEventArgs(MouseButtons.Right, 1, grid.Width - 2, grid.Height - 2, 0) });
+            Assert.False(((ContextMenuStrip)typeof(Sequencer.SequencerConfigUI).GetField("contextMenuStrip1", fields).GetValue(dialog)).Visible);
             click(dialog, "okButton_Click");
             Assert.Equal("Time (s);Target RPM;Throttle;Record data;Boost;", AppConfig.Main.Common.SequencerChannels);
 
