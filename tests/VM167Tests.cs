@@ -41,9 +41,9 @@ namespace Tests
             var dialog = new ConfigVM167();
             var channels = dialog.analogInputChannelConfig;
             control<ComboBox>(dialog, "selectAnalogChannelComboBox").SelectedIndex = 2;
-            control<ComboBox>(channels, "sensorTypeComboBox").Text = "Oil pressure";
+            control<ComboBox>(channels, "sensorTypeComboBox").Text = "Oil, pressure";
             handle(channels, "sensorTypeComboBox_Leave");
-            control<ComboBox>(channels, "unitComboBox").Text = "bar";
+            control<ComboBox>(channels, "unitComboBox").Text = "bar*";
             handle(channels, "unitComboBox_Leave");
             foreach (var point in new[] { ("minVoltUpDown", 1m), ("minSensorUpDown", 0m), ("maxVoltUpDown", 5m), ("maxSensorUpDown", 100m) })
             {

@@ -47,7 +47,9 @@ namespace VM167Plugin
             for (int i = 0; i <= 7; i++)
             {
                 // Fields are joined by "," and channels end with "*", so the string ends with an
-                // empty segment after channel 7.
+                // empty segment after channel 7. Names and units drop those two characters.
+                names[i] = names[i].Replace(",", "").Replace("*", "");
+                units[i] = units[i].Replace(",", "").Replace("*", "");
                 setup += names[i] + "," + units[i] + "," + minVolt[i].ToString(s) + "," + maxVolt[i].ToString(s) + "," + minUnit[i].ToString(s) + "," + maxUnit[i].ToString(s) + "*";
             }
             Settings.Default.setupString = setup;
