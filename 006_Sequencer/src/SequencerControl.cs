@@ -112,9 +112,10 @@ namespace Sequencer
 
         private void SaveCSV(string filename)
         {
+            StreamWriter wrt = null;
             try
             {
-                StreamWriter wrt = new StreamWriter(File.Open(filename, FileMode.Create));
+                wrt = new StreamWriter(File.Open(filename, FileMode.Create));
                 char seperator = ';';
                 string wrtLine;
                 foreach (DataRow dr in dTable.Rows)
@@ -134,11 +135,14 @@ namespace Sequencer
                     }
                     wrt.WriteLine(wrtLine);
                 }
-                wrt.Close();
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
+            }
+            finally
+            {
+                wrt?.Close();
             }
         }
 
@@ -203,9 +207,10 @@ namespace Sequencer
         {
             var enGB = new System.Globalization.CultureInfo("en");
             var style = System.Globalization.NumberStyles.Number;
+            StreamReader rdr = null;
             try
             {
-                StreamReader rdr = new StreamReader(File.OpenRead(filename));
+                rdr = new StreamReader(File.OpenRead(filename));
                 // The grid is detached from the binding while rows are rebuilt and reattached
                 // after the last line is read.
                 this.channelGridView.DataSource = null;
@@ -250,7 +255,15 @@ namespace Sequencer
                         }
                     }
                 }
-                rdr.Close();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+            finally
+            {
+                // The reader is closed and the grid rebound after a failed load as well.
+                rdr?.Close();
                 this.channelGridView.DataSource = sBind;
                 // Rebinding can regenerate the grid columns, so the sort mode is set again.
                 foreach (DataGridViewColumn col in this.channelGridView.Columns)
@@ -259,10 +272,6 @@ namespace Sequencer
                 }
 
                 this.channelGridView.Refresh();
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message);
             }
         }
 
@@ -311,7 +320,7 @@ namespace Sequencer
 
         private void channelGridView_DataError(object sender, DataGridViewDataErrorEventArgs e)
         {
-            MessageBox.Show("Data error", "Data error in line number" + (e.RowIndex + 1).ToString() + " " + ("column number" + (1).ToString()).ToString());
+            MessageBox.Show("Data error in line number " + (e.RowIndex + 1).ToString() + " " + ("column number " + (e.ColumnIndex + 1).ToString()).ToString(), "Data error");
         }
 
         private void channelGridView_CellParsing(object sender, DataGridViewCellParsingEventArgs e)
