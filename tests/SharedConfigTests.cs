@@ -101,6 +101,11 @@ namespace Tests
             Assert.True(AppConfig.Main.Common.AutoLogOn);
             Assert.Equal(new[] { 1, 2 }, AppConfig.Main.Common.CustomColors);
             Assert.Equal(new[] { 80.5, 70 }, AppConfig.Main.Common.MaxDutyX);
+
+            var configuration = IxvaTor.Shared.Config.XmlImpl.UserConfig.LoadFromFile(path);
+            File.Delete(configuration.FilePath);
+            Directory.CreateDirectory(configuration.FilePath);
+            Assert.False(new IxvaTor.Shared.Config.XmlImpl.UserConfig(configuration).Save("userSettings/Dyno.Properties.Settings"));
         }
 
         [Fact]

@@ -43,6 +43,33 @@ namespace Tests
             Assert.Equal(Color.FromArgb(255, 255, 0, 10).ToArgb(), "300,x,10".ToColor().ToArgb());
             Assert.Equal(1.5, "1.5".TryToDouble());
             Assert.Equal(3, "oops".TryToInt(3));
+            Assert.Equal(Color.FromArgb(128, 255, 0, 10).ToArgb(), "128,255,0,10".ToColor().ToArgb());
+            Assert.Equal(Color.Blue, "no such colour".ToColor(Color.Blue));
+            Assert.False("".StartsWith('a'));
+        }
+
+        [Fact]
+        public void TempFileWithExtensionIsCreatedUnderTheReturnedPath()
+        {
+            var path = IxvaTor.Shared.IO.FileSystem.FileUtils.GetTempFile("txt", true);
+            Assert.True(File.Exists(path));
+            File.Delete(path);
+        }
+
+        [Fact]
+        public void ProportionalScaleGivesALaterControlItsFontWithItsLayout()
+        {
+            var fontSize = IxvaTor.Shared.Config.AppConfig.Main.Common.FontSize;
+            IxvaTor.Shared.Config.AppConfig.Main.Common.FontSize = 10;
+            using (var form = new Form())
+            {
+                form.applyUiScale(IxvaTor.Shared.Message.UiFontMode.Proportional);
+                var label = new Label { Font = new Font(FontFamily.GenericSansSerif, 8), Width = 80 };
+                form.Controls.Add(label);
+                form.applyUiScale(IxvaTor.Shared.Message.UiFontMode.Proportional);
+                Assert.Equal((100, 10f), (label.Width, label.Font.Size));
+            }
+            IxvaTor.Shared.Config.AppConfig.Main.Common.FontSize = fontSize;
         }
 
         [Fact]

@@ -192,7 +192,7 @@ namespace IxvaTor.Shared.Extension
 
             // Rewind any control whose per-instance factor has drifted from
             // the form's - a pane docked after startup, for instance.
-            rewindToBaseline(root, lBaseline);
+            rewindToBaseline(root, lBaseline, fontMode);
 
             // Compare factors, not a flag: a control built between two
             // applyUiScale calls is unscaled forever otherwise.
@@ -255,8 +255,9 @@ namespace IxvaTor.Shared.Extension
             }
         }
 
-        // Back to the baseline, un-scaling only what actually drifted.
-        private static void rewindToBaseline(Control parent, float baseline)
+        // Back to the baseline, un-scaling only what actually drifted. In Proportional mode a
+        // drifted control's own fonts follow its layout.
+        private static void rewindToBaseline(Control parent, float baseline, UiFontMode fontMode)
         {
             foreach (Control lChild in parent.Controls)
             {
@@ -266,6 +267,10 @@ namespace IxvaTor.Shared.Extension
                     // This multiplies by the inverse ratio. A child at 1.5 under a baseline of
                     // 1.25 is scaled by about 0.833 and is then stamped with 1.25, so its subtree
                     // is not descended into again.
+                    if (fontMode == UiFontMode.Proportional)
+                    {
+                        scaleFonts(lChild, baseline / lFactor, parent.Font);
+                    }
                     lChild.Scale(new SizeF(baseline / lFactor, baseline / lFactor));
                     stampSubtree(lChild, baseline);
                 }
@@ -273,7 +278,7 @@ namespace IxvaTor.Shared.Extension
                 {
                     // Only descend into children whose own factor matches. A child that drifted is
                     // rewound as a whole, together with its subtree.
-                    rewindToBaseline(lChild, baseline);
+                    rewindToBaseline(lChild, baseline, fontMode);
                 }
             }
         }

@@ -41,8 +41,8 @@ namespace IxvaTor.Shared.Extension
         }
 
         /// <summary>
-        /// Any length of zero or less means "to the end"; an out-of-range start or a null value
-        /// gives an empty string.
+        /// Any length of zero or less means "to the end", and so does a length past the end; an
+        /// out-of-range start or a null value gives an empty string.
         /// </summary>
         public static string GetSafeSubstring(this string value, int startIndex, int length = 0)
         {
@@ -50,7 +50,7 @@ namespace IxvaTor.Shared.Extension
             {
                 if (length > 0)
                 {
-                    return value.Substring(startIndex, length);
+                    return value.Substring(startIndex, Math.Min(length, value.Length - startIndex));
                 }
                 else
                 {
@@ -250,23 +250,24 @@ namespace IxvaTor.Shared.Extension
             {
                 var parts = input.Split(',');
                 // Fewer than three comma parts is treated as a color name; an unknown name gives
-                // an empty-argument color, not defaultColor.
+                // defaultColor.
                 if (parts.Length < 3)
                 {
-                    return input.ToColorFromName();
+                    var lColor = input.ToColorFromName();
+                    return lColor.IsKnownColor ? lColor : defaultColor;
                 }
 
                 // Each channel is clamped to 0..255, and unparsable text becomes 0, e.g.
-                // "300,x,10" gives 255,0,10.
-                var r = parts[0].ToInt().InRange(0, 255);
-                var g = parts[1].ToInt().InRange(0, 255);
-                var b = parts[2].ToInt().InRange(0, 255);
+                // "300,x,10" gives 255,0,10. With four parts alpha comes first, so
+                // "128,255,0,0" is alpha 128, red 255, green 0, blue 0.
+                var lFirst = parts.Length > 3 ? 1 : 0;
+                var r = parts[lFirst].ToInt().InRange(0, 255);
+                var g = parts[lFirst + 1].ToInt().InRange(0, 255);
+                var b = parts[lFirst + 2].ToInt().InRange(0, 255);
                 var a = 0;
-                // A fourth part is read as alpha even though the summary lists a,r,g,b, so
-                // "128,255,0,0" is red 128, green 255, blue 0, alpha 0.
                 if (parts.Length > 3)
                 {
-                    a = parts[3].ToInt().InRange(0, 255);
+                    a = parts[0].ToInt().InRange(0, 255);
                 }
                 else
                 {
@@ -295,7 +296,11 @@ namespace IxvaTor.Shared.Extension
 
         public static bool StartsWith(this string str, params char[] chars)
         {
-            // An empty string throws here.
+            if (str.Length == 0)
+            {
+                return false;
+            }
+
             var start = str[0];
             foreach (var ch in chars)
             {
@@ -377,9 +382,8 @@ namespace IxvaTor.Shared.Extension
 
         public static int CountLines(this string input)
         {
-            // Counts newline characters, so a final line without one is not counted: "a\nb" gives
-            // 1.
-            return input.Count(c => c == '\n');
+            // Counts newline characters plus a final line without one: "a\nb" and "a\nb\n" give 2.
+            return input.Count(c => c == '\n') + (input.Length > 0 && !input.EndsWith("\n") ? 1 : 0);
         }
 
         public static IEnumerable<string> GetLines(this string str)

@@ -38,7 +38,7 @@ namespace IxvaTor.Shared.Logger
         private readonly string mPrefix;
 
         private string mCurrentMethodName;
-        private bool mIsTraceListenerAdded;
+        private static bool mIsTraceListenerAdded;
 
         public LoggerImpl(ILog logger, string name)
         {
@@ -106,12 +106,11 @@ namespace IxvaTor.Shared.Logger
             log?.Invoke(message.ToString());
             if (LogConfig.EnableTrace)
             {
-                // The flag is per instance, so each LoggerImpl that traces adds its own
-                // ConsoleTraceListener once.
-                if (!this.mIsTraceListenerAdded)
+                // The flag is shared, so one ConsoleTraceListener is added for all loggers.
+                if (!mIsTraceListenerAdded)
                 {
                     Trace.Listeners.Add(new ConsoleTraceListener());
-                    this.mIsTraceListenerAdded = true;
+                    mIsTraceListenerAdded = true;
                 }
 
                 Console.WriteLine("> " + message);

@@ -34,17 +34,19 @@ namespace IxvaTor.Shared.Config.XmlImpl
 
         /// <summary>
         /// Writes only modified sections, then refreshes the cached section so later reads see the
-        /// new values. Any exception is swallowed, so a failed save goes unreported.
+        /// new values. Returns false when the save fails.
         /// </summary>
-        public void Save(string sectionName)
+        public bool Save(string sectionName)
         {
             try
             {
                 mConfig.Save(ConfigurationSaveMode.Modified);
                 ConfigurationManager.RefreshSection(sectionName);
+                return true;
             }
             catch
             {
+                return false;
             }
         }
 

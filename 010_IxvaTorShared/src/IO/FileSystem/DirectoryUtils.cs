@@ -175,16 +175,18 @@ namespace IxvaTor.Shared.IO.FileSystem
 
                 var entries = Directory.EnumerateFileSystemEntries(path, "*", nested ? SearchOption.AllDirectories : SearchOption.TopDirectoryOnly);
 
+                // The entries are listed here, inside the try, so a folder that cannot be read
+                // gives the empty list and does not throw at the caller.
                 if (string.IsNullOrWhiteSpace(ext))
                 {
-                    return entries;
+                    return entries.ToList();
                 }
 
                 // Matching is case-sensitive and applies to folders too, so "csv" matches "a.csv"
                 // but not "A.CSV".
                 ext = "." + ext;
 
-                return entries.Where(e => e.EndsWith(ext));
+                return entries.Where(e => e.EndsWith(ext)).ToList();
             }
             catch
             {
@@ -204,14 +206,14 @@ namespace IxvaTor.Shared.IO.FileSystem
         }
 
         /// <summary>
-        /// Deletes files only, then the top folder non-recursively, so it fails silently when
-        /// subfolders remain.
+        /// Deletes the files, then the emptied subfolders, deepest first, then the top folder.
         /// </summary>
         public static void CleanupPath(string path)
         {
             if (Exists(path))
             {
                 ListPath(path)?.ForEach(f => FileUtils.Delete(f));
+                ListPath(path)?.OrderByDescending(f => f.Length).ForEach(f => Delete(f));
                 Delete(path);
             }
         }

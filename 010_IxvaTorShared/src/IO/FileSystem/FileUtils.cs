@@ -375,10 +375,18 @@ namespace IxvaTor.Shared.IO.FileSystem
         }
 
         /// <summary>
-        /// The ".ext" is added after the temp name, so an auto-created file is the one without the
-        /// extension and the returned path may not exist.
+        /// The ".ext" is added after a free temp name; with autocreate the file is created under
+        /// the returned path.
         /// </summary>
-        public static string GetTempFile(string ext, bool autocreate = false) => GetTempFile(autocreate) + "." + ext;
+        public static string GetTempFile(string ext, bool autocreate = false)
+        {
+            var tempFilePath = GetTempFile(false) + "." + ext;
+            if (autocreate)
+            {
+                WriteAll(tempFilePath, string.Empty);
+            }
+            return tempFilePath;
+        }
 
         public static void RemoveAttribute(string path, FileAttributes attr)
         {

@@ -23,9 +23,9 @@ namespace IxvaTor.Shared.OperatingSystem.NativeProcess
 
         public static void RunCommand(string command, bool elevated = false, int waitTimeout = 0)
         {
-            // The temp file from GetTempFileName stays behind, as does the .cmd script, and
-            // neither is deleted here.
-            var tempFile = Path.GetTempFileName() + ".cmd";
+            // The .cmd script stays behind, since the command may still be running when this
+            // returns.
+            var tempFile = FileUtils.GetTempFile("cmd");
             File.WriteAllText(tempFile, command + "\r\nexit", Encoding.Default);
 
             RunCommandScript(tempFile, elevated, waitTimeout);
@@ -34,7 +34,7 @@ namespace IxvaTor.Shared.OperatingSystem.NativeProcess
         public static void RunCommandScript(string path, bool elevated = false, int waitTimeout = 0)
         {
             var processInfo = new ProcessStartInfo();
-            processInfo.Arguments = "/C " + path;
+            processInfo.Arguments = "/C \"" + path + "\"";
             processInfo.WindowStyle = ProcessWindowStyle.Hidden;
 
             if (elevated)
@@ -52,6 +52,7 @@ namespace IxvaTor.Shared.OperatingSystem.NativeProcess
                 // A timeout of 0 or less returns immediately; the result of the wait is ignored.
                 proc.WaitForExit(waitTimeout);
             }
+            proc?.Dispose();
         }
     }
 }

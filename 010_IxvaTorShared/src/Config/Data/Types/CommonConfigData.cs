@@ -195,9 +195,7 @@ namespace IxvaTor.Shared.Config.Data.Types
             Register("printHeaderImage", "", ConfigValueType.String, ConfigValueTag.Unspecified);//string
             Register("printHeaderText", "Enter your print header text", ConfigValueType.String, ConfigValueTag.Unspecified);//string
             Register("printHeaderFont", mDefaultPrinterHeaderFont.Serialize(), ConfigValueType.Font, ConfigValueTag.Unspecified);//Font
-            // The print header colour default reuses mDefaultLogoColor, not
-            // mDefaultPrintHeaderFontColor.
-            Register("printHeaderFontColor", mDefaultLogoColor.ToRGB(), ConfigValueType.RGBString, ConfigValueTag.Unspecified);//Color
+            Register("printHeaderFontColor", mDefaultPrintHeaderFontColor.ToRGB(), ConfigValueType.RGBString, ConfigValueTag.Unspecified);//Color
             Register("stepperCWCCWEn", false, ConfigValueType.Bool, ConfigValueTag.Unspecified);//bool
             Register("PIDScalingCurve", "", ConfigValueType.String, ConfigValueTag.EngineSettings);//string
             Register("enablePIDScaling", false, ConfigValueType.Bool, ConfigValueTag.EngineSettings);//bool
