@@ -267,11 +267,11 @@ namespace IxvaTor.Shared.Extension
                     // This multiplies by the inverse ratio. A child at 1.5 under a baseline of
                     // 1.25 is scaled by about 0.833 and is then stamped with 1.25, so its subtree
                     // is not descended into again.
+                    lChild.Scale(new SizeF(baseline / lFactor, baseline / lFactor));
                     if (fontMode == UiFontMode.Proportional)
                     {
                         scaleFonts(lChild, baseline / lFactor, parent.Font);
                     }
-                    lChild.Scale(new SizeF(baseline / lFactor, baseline / lFactor));
                     stampSubtree(lChild, baseline);
                 }
                 else
